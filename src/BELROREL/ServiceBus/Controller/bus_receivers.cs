@@ -81,6 +81,7 @@ namespace BELROREL.ServiceBus.Controller
             try
             {
                 _OnMessage = new List<_BUSMessageEventHandler>();
+                SetMessageRelay(OnMessageRelay);
                 created = true;
             }
             finally
@@ -128,6 +129,7 @@ namespace BELROREL.ServiceBus.Controller
             try
             {
                 _OnMessage = new List<_BUSMessageEventHandler>();
+                SetMessageRelay(OnMessageRelay);
                 created = true;
             }
             finally
@@ -198,6 +200,7 @@ namespace BELROREL.ServiceBus.Controller
             try
             {
                 _OnBLOB = new List<_BUSBLOBEventHandler>();
+                SetBLOBRelay(OnBLOBRelay);
                 created = true;
             }
             finally
@@ -280,6 +283,7 @@ namespace BELROREL.ServiceBus.Controller
             try
             {
                 _OnMessage = new List<_BUSMessageEventHandler>();
+                SetMessageRelay(OnMessageRelay);
                 created = true;
             }
             finally
@@ -295,6 +299,7 @@ namespace BELROREL.ServiceBus.Controller
             try
             {
                 _OnMessage = new List<_BUSMessageEventHandler>();
+                SetMessageRelay(OnMessageRelay);
                 created = true;
             }
             finally
