@@ -183,6 +183,15 @@ namespace BELROREL.ServiceBus.Controller.Tests
             Assert.Equal("first", ack);
             Assert.True(client.Send("server", Other, "b"));
             Assert.Equal(new[] { "hook a", "hook b", "no response b" }, receiver.m_Seen.ToArray());
+
+            // Handlers registered while the receiver dispatches.
+            uint command = 100;
+            while (command < 1100) receiver.OnMessage(command++, (s, e) => { });
+            for (int i = 0; i < 100; i++)
+            {
+                Assert.True(client.Post("server", Other, "c"));
+                while (receiver.m_Seen.Count < 5 + 2 * i) receiver.OnMessage(command++, (s, e) => { });
+            }
         }
 
         [Fact]

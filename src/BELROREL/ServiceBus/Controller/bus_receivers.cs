@@ -44,9 +44,10 @@ namespace BELROREL.ServiceBus.Controller
         /// <param name="Handler">Event handler.</param> 
         public void OnMessage(uint Command, EventHandler<EventArgs_BUSMessage> Handler)
         {
-            // Registration is appended with no locking and no check for duplicates; a second
+            // Registration replaces the registry with a copy, so that a wait thread dispatching
+            // meanwhile keeps the list it started with. There is no check for duplicates; a second
             // handler for the same command will never run.
-            _OnMessage.Add(new _BUSMessageEventHandler(Command, Handler));
+            lock (this) _OnMessage = new List<_BUSMessageEventHandler>(_OnMessage) { new _BUSMessageEventHandler(Command, Handler) };
         }
 
         /// <summary>
@@ -118,8 +119,8 @@ namespace BELROREL.ServiceBus.Controller
         /// <param name="Handler">Event handler.</param> 
         public void OnMessage(uint Command, EventHandler<EventArgs_BUSMessage> Handler)
         {
-            // Same first-match rule as in MessageReceiverBase: a later duplicate never fires.
-            _OnMessage.Add(new _BUSMessageEventHandler(Command, Handler));
+            // Same copy and first-match rule as in MessageReceiverBase: a later duplicate never fires.
+            lock (this) _OnMessage = new List<_BUSMessageEventHandler>(_OnMessage) { new _BUSMessageEventHandler(Command, Handler) };
         }
 
         public BlobReceiverWithMessages()
@@ -182,7 +183,7 @@ namespace BELROREL.ServiceBus.Controller
         /// <param name="Handler">Event handler.</param> 
         public void OnBLOB(uint Command, EventHandler<EventArgs_BUSBLOB> Handler)
         {
-            _OnBLOB.Add(new _BUSBLOBEventHandler(Command, Handler));
+            lock (this) _OnBLOB = new List<_BUSBLOBEventHandler>(_OnBLOB) { new _BUSBLOBEventHandler(Command, Handler) };
         }
 
         /// <summary>
@@ -254,7 +255,7 @@ namespace BELROREL.ServiceBus.Controller
         /// <param name="Handler">Event handler.</param> 
         public void OnMessage(uint Command, EventHandler<EventArgs_BUSMessage> Handler)
         {
-            _OnMessage.Add(new _BUSMessageEventHandler(Command, Handler));
+            lock (this) _OnMessage = new List<_BUSMessageEventHandler>(_OnMessage) { new _BUSMessageEventHandler(Command, Handler) };
         }
 
         /// <summary>
