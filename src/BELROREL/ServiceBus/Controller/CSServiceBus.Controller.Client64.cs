@@ -34,7 +34,7 @@ namespace BELROREL.ServiceBus.Controller
 		bool SetTcpNoDelay([MarshalAs(UnmanagedType.U1)] bool bSet);
 
 		[return: MarshalAs(UnmanagedType.U1)]
-		bool BUSSetting(uint COmmand, string Key, string Value);
+		bool BUSSetting(uint Command, string Key, string Value);
 	};
 
 	public interface iMessageClient : BELROREL.ServiceBus.Controller.iClient
