@@ -59,12 +59,11 @@ namespace BELROREL.ServiceBus.Controller
             // The virtual hook runs before any registered handler and for every message, whether
             // or not its command is registered.
             OnBUSMessage(arg);          //!< virtual 
-            uint h = arg.m_Command;
             // A linear scan that stops at the first match, so registration order decides which
             // handler wins.
             foreach ( var e in _OnMessage)
             {
-                    if (e.m_Command == h)
+                    if (e.m_Command == arg.m_Command)
                     {
                         e.m_Handler(null, arg);
                         return;
@@ -146,10 +145,9 @@ namespace BELROREL.ServiceBus.Controller
         protected void OnMessageRelay(EventArgs_BUSMessage arg)
         {
             OnBUSMessage(arg);
-            uint h = arg.m_Command;
             foreach (var e in _OnMessage)
             {
-                if (e.m_Command == h)
+                if (e.m_Command == arg.m_Command)
                 {
                     e.m_Handler(null, arg);
                     return;
@@ -213,11 +211,10 @@ namespace BELROREL.ServiceBus.Controller
         protected void OnBLOBRelay(EventArgs_BUSBLOB arg)
         {
             OnBUSBLOB(arg);             //!< virtual call "derrived class" version.
-            uint h = arg.m_Command;     //!< entity sought.
             // First match wins, so registration order decides which handler runs.
             foreach (var e in _OnBLOB)
             {
-                if (e.m_Command == h)
+                if (e.m_Command == arg.m_Command)
                 {
                     e.m_Handler(null, arg);
                     return;
@@ -265,10 +262,9 @@ namespace BELROREL.ServiceBus.Controller
         protected void OnMessageRelay(EventArgs_BUSMessage arg)
         {
             OnBUSMessage(arg);
-            uint h = arg.m_Command;
             foreach (var e in _OnMessage)
             {
-                if (e.m_Command == h)
+                if (e.m_Command == arg.m_Command)
                 {
                     e.m_Handler(null, arg);
                     return;
