@@ -53,7 +53,7 @@ namespace BELROREL.ServiceBus.Controller.Tests
             }
         }
 
-        // Job 1.
+        // Default time-out.
         [Fact]
         public void DefaultTimeOutBoundsSubscribeOnAReceiverThatIsNotConnected()
         {
@@ -66,7 +66,7 @@ namespace BELROREL.ServiceBus.Controller.Tests
             });
         }
 
-        // Job 2.
+        // Connecting and IDs.
         [Fact]
         public void ClientsAndReceiversConnectAndTakeIDs()
         {
@@ -94,7 +94,7 @@ namespace BELROREL.ServiceBus.Controller.Tests
             Assert.Null(first.GetConnectIPAddress());
         }
 
-        // Job 3.
+        // Send and its acknowledgement.
         [Fact]
         public void SendReachesTheHandlerAndReturnsItsAcknowledgement()
         {
@@ -132,7 +132,7 @@ namespace BELROREL.ServiceBus.Controller.Tests
             Assert.Empty(busErrors);
         }
 
-        // Job 4.
+        // BUS errors.
         [Fact]
         public void BusErrorsGiveTheirCodeAndFalse()
         {
@@ -163,7 +163,7 @@ namespace BELROREL.ServiceBus.Controller.Tests
             }
         }
 
-        // Job 5.
+        // Receiving and dispatch.
         [Fact]
         public void DispatchGoesToTheHookThenTheFirstHandlerOfTheCommandElseNoResponse()
         {
@@ -216,7 +216,7 @@ namespace BELROREL.ServiceBus.Controller.Tests
             Assert.Equal("while stopped", message);
         }
 
-        // Job 6.
+        // Forward and IsOnline.
         [Fact]
         public void ForwardReachesAnIDThatIsTakenLater()
         {
@@ -234,7 +234,7 @@ namespace BELROREL.ServiceBus.Controller.Tests
             Assert.Equal("client", arg.SourceID);
         }
 
-        // Job 7.
+        // BLOBs.
         [Fact]
         public void BlobsReachOnBLOBAndMessagesOnMessage()
         {
@@ -281,7 +281,7 @@ namespace BELROREL.ServiceBus.Controller.Tests
             Assert.Null(ackBLOB);
         }
 
-        // Job 8.
+        // Fixed length.
         [Fact]
         public async Task FixedReceiverServesOneMessagePerChannelAtOnce()
         {
@@ -301,7 +301,7 @@ namespace BELROREL.ServiceBus.Controller.Tests
             Assert.Equal(new[] { "together", "together" }, await Task.WhenAll(sends));
         }
 
-        // Job 9.
+        // Server events.
         [Fact]
         public void ServerEventsReachTheReceiverInOrder()
         {
@@ -331,7 +331,7 @@ namespace BELROREL.ServiceBus.Controller.Tests
             });
         }
 
-        // Job 10.
+        // Dispose.
         [Fact]
         public void ADisposedReceiverTakesNoMoreMessages()
         {
